@@ -13,14 +13,16 @@ public float speed=10;
 	// Update is called once per frame
 	void Update () {
 	
-	// Same flag as NewBehaviourScript8 uses; whichever reads it first in a frame clears it.
-	if(PlayerPrefs.GetInt("rikseiron")==1)
+	// The spider hero raises "rikse" for each of its punches.
+	if(PlayerPrefs.GetInt("rikse")==1)
 			{
 				
 					Rigidbody clone =Instantiate(istos,transform.position, istos.transform.rotation) as Rigidbody;
 								// Pushes the punch toward +x with a small force.
 								clone.AddForce(Vector3.right*40);
-					PlayerPrefs.SetInt("rikseiron",0);
+					PlayerPrefs.SetInt("rikse",0);
+					// Signals the iron opponent, which may roll a block.
+					PlayerPrefs.SetInt("rikse1",1);
 					
 			}
 	}

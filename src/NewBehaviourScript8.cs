@@ -13,8 +13,7 @@ public class NewBehaviourScript8 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// Reads the same "rikseiron" flag as NewBehaviourScript2, so only one of the two fires per
-		// raise.
+		// The iron hero raises "rikseiron" for each of its punches.
 		if(PlayerPrefs.GetInt("rikseiron")==1)
 			{
 				
