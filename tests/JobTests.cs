@@ -181,8 +181,8 @@ public class JobTests {
 		Input.mouseUp = false;
 		Assert.Equal (rest, s.ironHand.transform.position);
 		Assert.Equal (1, Count ("iron punch"));
-		// The computer may block a punch; after a block it cannot block for 2 s.
-		for (int i = 0; i < 40 && PlayerPrefs.GetFloat ("staminaspider") == 0.1f; i++)
+		// The computer may block a punch, and its shield stays up for 2 s.
+		for (int i = 0; i < 1500 && PlayerPrefs.GetFloat ("staminaspider") == 0.1f; i++)
 			if (Count ("iron punch") == 0)
 				s.Click (X ("iron"), 0.69f);
 			else
