@@ -202,11 +202,10 @@ public class NewBehaviourScript1 : MonoBehaviour {
 							}
 						}
 				}
-			else if(Input.touchCount==2)
+			else if(Input.touchCount==2&&Input.GetTouch(1).phase==TouchPhase.Began)
 			{
 				
-							// Two fingers raise the shield; this runs every frame both fingers
-							// stay down, so a block can be spawned once per frame.
+							// Two fingers raise the shield once, as the second one lands.
 							Instantiate(istos, new Vector3(-0.4594419f,0.6523681f,-7.137344f), istos.transform.rotation);
 
 			}

@@ -172,10 +172,10 @@ public class NewBehaviourScript5 : MonoBehaviour {
 							}
 						}
 				}
-			else if(Input.touchCount==2)
+			else if(Input.touchCount==2&&Input.GetTouch(1).phase==TouchPhase.Began)
 			{
 				
-							// Two fingers spawn the shield every frame they stay down.
+							// Two fingers spawn the shield once, as the second one lands.
 							Instantiate(istos, new Vector3(0.4970399f,0.6523681f,-7.137344f), istos.transform.rotation);
 
 			}

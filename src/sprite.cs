@@ -142,8 +142,6 @@ public class sprite : MonoBehaviour {
 			else if (PlayerPrefs.GetInt ("level") == 5) {
 				textmesh = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
 				textmesh.sprite = sp5;
-				// After level 5 the stored level wraps back to 1.
-				PlayerPrefs.SetInt ("level",1);
 
 				
 			}

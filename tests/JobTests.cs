@@ -220,6 +220,18 @@ public class JobTests {
 		Assert.Equal (0.1f, PlayerPrefs.GetFloat ("staminaspider"));
 		s.Wait (3);
 		Assert.True (PlayerPrefs.GetFloat ("staminaspider") < 0.1f);
+		// Two fingers held for a second raise one shield, not one a frame.
+		foreach (string hero in new[] { "iron", "spider" }) {
+			s = Fight (hero);
+			Touch held = new Touch ();
+			Input.touches = new Touch[] { held, held };
+			s.Frame ();
+			held.phase = TouchPhase.Stationary;
+			Input.touches = new Touch[] { held, held };
+			s.Wait (1);
+			Input.touches = new Touch[0];
+			Assert.Equal (1, Count (hero == "iron" ? "amyna iron man" : "amyna spiderman"));
+		}
 	}
 
 	[Theory]
@@ -305,9 +317,9 @@ public class JobTests {
 			PlayerPrefs.SetInt ("level", level);
 			s.Frame ();
 			Assert.Equal ("backdrop " + level, art.sprite.name);
-			Assert.Equal (level < 5 ? level : 1, PlayerPrefs.GetInt ("level"));
+			Assert.Equal (level, PlayerPrefs.GetInt ("level"));
 		}
-		foreach (int level in new[] { 0, 7 }) {
+		foreach (int level in new[] { 0, 6 }) {
 			PlayerPrefs.SetInt ("level", level);
 			s.Frame ();
 			Assert.Equal (1, PlayerPrefs.GetInt ("level"));

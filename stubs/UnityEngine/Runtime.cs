@@ -112,6 +112,7 @@ namespace UnityEngine {
 
 	public enum TouchPhase {
 		Began = 0,
+		Stationary = 2,
 		Ended = 3,
 	}
 
