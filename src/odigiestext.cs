@@ -10,7 +10,7 @@ public class odigiestext : MonoBehaviour {
 	
 	void Start () {
 	// Needs a TextMesh on the same object, or the cast returns null and the next line fails.
-	textMesh=(TextMesh)base.gameObject.transform.GetComponent(typeof(TextMesh));
+	textMesh=(TextMesh)gameObject.transform.GetComponent(typeof(TextMesh));
 			textMesh.text="Double Tap for Defence\nSingle Tap for Attack";
 		
 	}
@@ -39,7 +39,7 @@ public class odigiestext : MonoBehaviour {
 		else
 		{
 			// Hidden first, then destroyed at the end of the frame.
-			base.gameObject.SetActive(false);
+			gameObject.SetActive(false);
 			Destroy(gameObject);
 			
 		}
