@@ -18,7 +18,7 @@ public class sprite : MonoBehaviour {
 	public Sprite sp3;
 	public Sprite sp4;
 	public Sprite sp5;
-	SpriteRenderer textmesh;
+	SpriteRenderer spriteRenderer;
 	private InterstitialAd interstitial;
 	bool ads=false;
 	private void RequestInterstitial()
@@ -118,30 +118,30 @@ public class sprite : MonoBehaviour {
 
 			// A missing "level" reads as 0 and, like any value outside 1 to 5, resets to 1.
 			if (PlayerPrefs.GetInt ("level") == 1) {
-				textmesh = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
-				textmesh.sprite = sp1;
+				spriteRenderer = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
+				spriteRenderer.sprite = sp1;
 				
 		
 			} else if (PlayerPrefs.GetInt ("level") == 2) {
-				textmesh = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
-				textmesh.sprite = sp2;
+				spriteRenderer = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
+				spriteRenderer.sprite = sp2;
 				
 		
 			} else if (PlayerPrefs.GetInt ("level") == 3) {
-				textmesh = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
-				textmesh.sprite = sp3;
+				spriteRenderer = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
+				spriteRenderer.sprite = sp3;
 				
 				
 			
 			
 			} else if (PlayerPrefs.GetInt ("level") == 4) {
-				textmesh = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
-				textmesh.sprite = sp4;
+				spriteRenderer = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
+				spriteRenderer.sprite = sp4;
 				
 				}
 			else if (PlayerPrefs.GetInt ("level") == 5) {
-				textmesh = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
-				textmesh.sprite = sp5;
+				spriteRenderer = gameObject.transform.GetComponent (typeof(SpriteRenderer))as SpriteRenderer;
+				spriteRenderer.sprite = sp5;
 
 				
 			}
