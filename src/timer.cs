@@ -13,7 +13,7 @@ public class timer : MonoBehaviour
 	public Camera camload;
 	public Camera maincam;
 	public GameObject leveltext;
-	TextMesh textMesh1;
+	TextMesh levelTextMesh;
 
 	TextMesh textMesh;
 	float min;
@@ -33,7 +33,7 @@ public class timer : MonoBehaviour
 		
 		PlayerPrefs.SetInt ("start", 0);
 		textMesh = gameObject.transform.GetComponent (typeof(TextMesh))as TextMesh;
-		textMesh1 = leveltext.transform.GetComponent (typeof(TextMesh))as TextMesh;
+		levelTextMesh = leveltext.transform.GetComponent (typeof(TextMesh))as TextMesh;
 
 
 
@@ -48,7 +48,7 @@ public class timer : MonoBehaviour
 		if (PlayerPrefs.GetInt ("new") == 1) {
 			
 			time = 60;
-			textMesh1.text = "Level:" + PlayerPrefs.GetInt ("level");
+			levelTextMesh.text = "Level:" + PlayerPrefs.GetInt ("level");
 
 			PlayerPrefs.SetInt ("new", 0);
 		}
