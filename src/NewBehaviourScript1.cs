@@ -10,8 +10,8 @@ public class NewBehaviourScript1 : MonoBehaviour {
 	Vector3 pos;
 	Quaternion rot;
 	
-	Vector3 pos1;
-	Quaternion rot1;
+	Vector3 bodyPos;
+	Quaternion bodyRot;
 	
 	/// <summary>
 	/// Not read in this class.
@@ -54,8 +54,8 @@ public class NewBehaviourScript1 : MonoBehaviour {
 				pos=handsp.transform.position;
 		rot=handsp.transform.rotation;
 		
-		pos1=transform.position;
-		rot1=transform.rotation;
+		bodyPos=transform.position;
+		bodyRot=transform.rotation;
 		
 	}
 	
@@ -107,7 +107,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 			{
 			
 					// Exact Vector3 equality, so any drift of this object stops all blocking.
-					if(transform.position==pos1)
+					if(transform.position==bodyPos)
 					{	
 						if(Random.Range(0f,1f)>fylao)
 						{

@@ -9,8 +9,8 @@ public class NewBehaviourScript5 : MonoBehaviour {
 	Vector3 pos;
 	Quaternion rot;
 	
-	Vector3 pos1;
-	Quaternion rot1;
+	Vector3 bodyPos;
+	Quaternion bodyRot;
 	
 	bool papse;
 	
@@ -34,8 +34,8 @@ public class NewBehaviourScript5 : MonoBehaviour {
 				pos=handsp.transform.position;
 		rot=handsp.transform.rotation;
 		
-		pos1=transform.position;
-		rot1=transform.rotation;
+		bodyPos=transform.position;
+		bodyRot=transform.rotation;
 	
 	
 	}
@@ -80,7 +80,7 @@ public class NewBehaviourScript5 : MonoBehaviour {
 			if(PlayerPrefs.GetInt("rikse1")==1&&amyna<-0.5f)
 			{
 			
-					if(transform.position==pos1)
+					if(transform.position==bodyPos)
 					{	
 						if(Random.Range(0f,1f)>fylao)
 						{
