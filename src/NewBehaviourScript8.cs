@@ -21,7 +21,7 @@ public class NewBehaviourScript8 : MonoBehaviour {
 								// Launches toward -x with ten times the force of the other punch.
 								clone.AddForce(Vector3.right*-400);
 					PlayerPrefs.SetInt("rikseiron",0);
-					// Signals the iron opponent, which may roll a block.
+					// Signals the spider opponent, which may roll a block.
 					PlayerPrefs.SetInt("rikseiron1",1);
 					
 			}

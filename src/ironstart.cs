@@ -37,7 +37,7 @@ public class ironstart : MonoBehaviour {
 							
 							PlayerPrefs.SetString("poios","iron");
 						
-							// Enables the fight camera and turns off the selection camera.
+							// Enables the loading camera and turns off the selection camera.
 							cam.gameObject.SetActive(true);
 							
 							cam1.gameObject.SetActive(false);
