@@ -1,4 +1,4 @@
-// One test a job of the game (shared/JOBS.md), through the example's scene, then the rules that the
+// One test a job of the game, through the example's scene, then the rules that the
 // jobs rest on. The computer's gaps and blocks are random: a test holds whatever they roll.
 using System;
 using System.IO;
@@ -55,7 +55,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J1_MenuStartKeepsASavedLevelAboveOne () {
+	public void MenuStartKeepsASavedLevelAboveOne () {
 		Fresh ();
 		string saved = PlayerPrefs.path;
 		PlayerPrefs.SetInt ("level", 2);
@@ -91,19 +91,19 @@ public class JobTests {
 	[Theory]
 	[InlineData ("spider", false)]
 	[InlineData ("iron", true)]
-	public void J2_PickTheIronHero (string before, bool tap) {
+	public void PickTheIronHero (string before, bool tap) {
 		Picks ("iron", before, tap);
 	}
 
 	[Theory]
 	[InlineData ("iron", true)]
 	[InlineData ("spider", false)]
-	public void J3_PickTheSpiderHero (string before, bool tap) {
+	public void PickTheSpiderHero (string before, bool tap) {
 		Picks ("spider", before, tap);
 	}
 
 	[Fact]
-	public void J4_LoadingCountsDownThenStartsTheFight () {
+	public void LoadingCountsDownThenStartsTheFight () {
 		Scene s = Fresh ();
 		s.Click (0.5f, 2);
 		string log = Log (() => {
@@ -125,7 +125,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J5_TheRoundClockRunsOutAgainstTheLowerStamina () {
+	public void TheRoundClockRunsOutAgainstTheLowerStamina () {
 		Scene s = Fight ("iron");
 		Assert.Equal ("0:59", Scene.Text (s.clock));
 		Assert.Equal ("Level:1", Scene.Text (s.levelLabel));
@@ -149,7 +149,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_TheThirdKnockOutBringsTheLivesBackAndRaisesTheLevel () {
+	public void TheThirdKnockOutBringsTheLivesBackAndRaisesTheLevel () {
 		Scene s = Fight ("iron");
 		foreach (int lives in new[] { 2, 1, 3 }) {
 			PlayerPrefs.SetFloat ("staminairon", 0);
@@ -168,7 +168,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J7_APlayerPunchSwingsTheHandAndTakesStaminaWhereItLands () {
+	public void APlayerPunchSwingsTheHandAndTakesStaminaWhereItLands () {
 		Scene s = Fight ("iron");
 		Vector3 rest = s.ironHand.transform.position;
 		Input.mousePosition = new Vector3 (X ("iron"), 0.69f, 0);
@@ -210,7 +210,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J8_APlayerShieldAbsorbsTheComputersPunches () {
+	public void APlayerShieldAbsorbsTheComputersPunches () {
 		Scene s = Fight ("spider");
 		for (int i = 0; i < 4; i++) {
 			s.Tap2 ();
@@ -237,7 +237,7 @@ public class JobTests {
 	[Theory]
 	[InlineData ("iron", "amyna spiderman")]
 	[InlineData ("spider", "amyna iron man")]
-	public void J9_TheComputerPunchesOnceTheFightStartsAndMayBlock (string hero, string shield) {
+	public void TheComputerPunchesOnceTheFightStartsAndMayBlock (string hero, string shield) {
 		Scene s = Fresh ();
 		s.Click (hero == "iron" ? 0.5f : -0.5f, 2);
 		s.Wait (3.9f);
@@ -252,7 +252,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_AHitHeadRecoilsBackToItsRestPoseUnlessTheStreakIsLong () {
+	public void AHitHeadRecoilsBackToItsRestPoseUnlessTheStreakIsLong () {
 		Scene s = Fresh ();
 		var heads = new[] { (s.ironHead, "ironhead", "spiderbounies", 8), (s.spiderHead, "spiderhead", "ironbounies", 6) };
 		foreach (var (head, flag, streak, limit) in heads) {
@@ -273,7 +273,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_ShieldsAndMissedPunchesExpire () {
+	public void ShieldsAndMissedPunchesExpire () {
 		Scene s = Fresh ();
 		s.Tap2 ();
 		Assert.Equal (1, Count ("amyna iron man"));
@@ -290,7 +290,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_EachBarIsAsWideAsItsHerosStamina () {
+	public void EachBarIsAsWideAsItsHerosStamina () {
 		Scene s = Fresh ();
 		PlayerPrefs.SetFloat ("staminairon", 0.05f);
 		PlayerPrefs.SetFloat ("staminaspider", 0.07f);
@@ -300,7 +300,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J13_TheHintGoesFourSecondsIntoTheFight () {
+	public void TheHintGoesFourSecondsIntoTheFight () {
 		Scene s = Fight ("iron");
 		Assert.Equal ("Double Tap for Defence\nSingle Tap for Attack", Scene.Text (s.hint));
 		s.Wait (3.8f);
@@ -310,7 +310,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J14_TheBackdropFollowsTheLevelAndTheLevelWrapsAfterFive () {
+	public void TheBackdropFollowsTheLevelAndTheLevelWrapsAfterFive () {
 		Scene s = Fresh ();
 		SpriteRenderer art = (SpriteRenderer)s.backdrop.GetComponent (typeof(SpriteRenderer));
 		for (int level = 1; level <= 5; level++) {
@@ -327,7 +327,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J15_EachRaiseShowsAnInterstitialAndRequestsTheNext () {
+	public void EachRaiseShowsAnInterstitialAndRequestsTheNext () {
 		Scene s = Fresh ();
 		string log = Log (() => {
 			s.Frame ();
@@ -340,7 +340,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J16_CachedAdsGoThroughTheActivityUntilTheBackdropIsDisabled () {
+	public void CachedAdsGoThroughTheActivityUntilTheBackdropIsDisabled () {
 		Scene s = Fresh ();
 		sprite backdrop = (sprite)s.backdrop.GetComponent (typeof(sprite));
 		FieldInfo ads = typeof(sprite).GetField ("ads", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -360,7 +360,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J17_EveryScreenKeepsAwakeAndEscapeDoesNothing () {
+	public void EveryScreenKeepsAwakeAndEscapeDoesNothing () {
 		Screen.sleepTimeout = 0;
 		Scene s = Fresh ();
 		Assert.Equal (SleepTimeout.NeverSleep, Screen.sleepTimeout);
@@ -379,7 +379,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J18_TheMenuHandMovesOnlyWhileTheMenuShows () {
+	public void TheMenuHandMovesOnlyWhileTheMenuShows () {
 		Scene s = Fresh ();
 		float x = s.menuHand.transform.position.x;
 		s.Wait (0.5f);
